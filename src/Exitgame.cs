@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Exitgame : MonoBehaviour
+{
+    public void Exit()
+    {
+        Application.Quit();
+    }
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace Sollelin
+{
+    public class CoolTime
+    {
+        int duration;
+
+        public CoolTime( int pDuration )
+        {
+            duration = pDuration;
+        }
+
+        public void Start( )
+        {
+        }
+    }
+}
