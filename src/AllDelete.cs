@@ -163,6 +163,8 @@ public class AllDelete : MonoBehaviour
         PlayerPrefs.DeleteKey("countDosa1");
         PlayerPrefs.DeleteKey("countDosa2");
         PlayerPrefs.DeleteKey("countDosa3");
+        GameManager.Instance.save.pause = true;
+        Application.LoadLevel(Application.loadedLevelName);
     }
 
 }

@@ -102,9 +102,9 @@ public class Click : MonoBehaviour
 	public float GetTotalGPC()
 	{
 		float temp = GetNonBuffedGPC();
-		temp *= 1 + alba20buff.GetBuffPercent() / 100;
-		temp *= 1 + artifact.GetBuffPercent() / 100;
-		temp *= 1 + mnaBuff.GetBuffPercent() / 100;
+		temp *= 1 + alba20buff.GetBuffPercent() / 100f;
+		temp *= 1 + artifact.GetBuffPercent() / 100f;
+		temp *= 1 + mnaBuff.GetBuffPercent() / 100f;
 		temp *= 1 + save.GetGPCBuffByPet(); 
 		return temp;
 	}
@@ -114,9 +114,9 @@ public class Click : MonoBehaviour
 	public float GetTotalGPCWithNoInstantBuff()
 	{
 		float temp = goldperClick;
-		temp *= 1 + alba20buff.GetBuffPercent() / 100;
-		temp *= 1 + artifact.GetBuffPercent() / 100;
-		temp *= 1 + mnaBuff.GetBuffPercent() / 100;
+		temp *= 1 + alba20buff.GetBuffPercent() / 100f;
+		temp *= 1 + artifact.GetBuffPercent() / 100f;
+		temp *= 1 + mnaBuff.GetBuffPercent() / 100f;
 		temp *= 1 + save.GetGPCBuffByPet(); 
 			 
 		return temp;

@@ -8,6 +8,8 @@ public class DelCeo : MonoBehaviour
         PlayerPrefs.DeleteKey("ceocount");
         PlayerPrefs.DeleteKey("ceocost");
         PlayerPrefs.DeleteKey("clickPower");
+        GameManager.Instance.save.pause = true;
+        Application.LoadLevel(Application.loadedLevelName);
     }
 
 }

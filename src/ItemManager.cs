@@ -109,6 +109,17 @@ public class ItemManager : MonoBehaviour {
 		StopCoroutine("UpdateFunc");
 	}
 	void UpdateScreen () {
+		// 이전 알바 10레벨이면 잠금 해제
+		pictureLock.SetActive(save.count1 < 10);
+		rockerLock.SetActive(save.count2 < 10);
+		pianistLock.SetActive(save.count3 < 10);
+		soccerLock.SetActive(save.count4 < 10);
+		scientistLock.SetActive(save.count5 < 10);
+		doctorLock.SetActive(save.count6 < 10);
+		judgeLock.SetActive(save.count7 < 10);
+		kingLock.SetActive(save.count8 < 10);
+		alienLock.SetActive(save.count9 < 10);
+		alienGirlFriendLock.SetActive(save.count10 < 10);
 		itemInfo1.text = "비용: " + save.cost1.ToString("#,##0") + "\n" + save.tickValue1.ToString("#,##0") + "/초";
 		nowInfo1.text = Config.ALBA_NAME_1 + " Lv" + save.count1;
 		if(click.totalGold >= save.cost1)
@@ -233,6 +244,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost1;
 			save.AlbaLvUp1();
+			if(save.count1 == 20)	alba20Msg.Show(); // 각성
 			alba1CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -243,6 +255,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost2;
 			save.AlbaLvUp2();
+			if(save.count2 == 20)	alba20Msg.Show(); // 각성
 			alba2CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -253,6 +266,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost3;
 			save.AlbaLvUp3();
+			if(save.count3 == 20)	alba20Msg.Show(); // 각성
 			alba3CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -263,6 +277,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost4;
 			save.AlbaLvUp4();
+			if(save.count4 == 20)	alba20Msg.Show(); // 각성
 			alba4CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -273,6 +288,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost5;
 			save.AlbaLvUp5();
+			if(save.count5 == 20)	alba20Msg.Show(); // 각성
 			alba5CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -283,6 +299,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost6;
 			save.AlbaLvUp6();
+			if(save.count6 == 20)	alba20Msg.Show(); // 각성
 			alba6CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -293,6 +310,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost7;
 			save.AlbaLvUp7();
+			if(save.count7 == 20)	alba20Msg.Show(); // 각성
 			alba7CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -303,6 +321,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost8;
 			save.AlbaLvUp8();
+			if(save.count8 == 20)	alba20Msg.Show(); // 각성
 			alba8CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -313,6 +332,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost9;
 			save.AlbaLvUp9();
+			if(save.count9 == 20)	alba20Msg.Show(); // 각성
 			alba9CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -323,6 +343,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost10;
 			save.AlbaLvUp10();
+			if(save.count10 == 20)	alba20Msg.Show(); // 각성
 			alba10CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -333,6 +354,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost11;
 			save.AlbaLvUp11();
+			if(save.count11 == 20)	alba20Msg.Show(); // 각성
 			alba11CaBuy.SetActive(true);
 		}
 		save.SetAlbaCost();

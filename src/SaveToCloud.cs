@@ -323,6 +323,7 @@ public class SaveToCloud : MonoBehaviour {
 
 	public void Load(string strData)
 	{
+		GameManager.Instance.save.pause = true;
 		SetLoadedData (strData);
 
 		PlayerPrefs.SetInt ("saveSyncSlot", int.Parse (GetDataStr ("saveSyncSlot")));

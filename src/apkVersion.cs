@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class apkVersion : MonoBehaviour
+{
+	public string versionName;
+}
