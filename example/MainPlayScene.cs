@@ -73,6 +73,7 @@ public static class MainPlayScene
 		for (int i = 0; i < bg.bgList.Length; i++)
 		{
 			bg.bgList[i] = Obj("bg" + (i + 1), bg.gameObject);
+			Component<Text>("bg" + (i + 1), bg.bgList[i]).text = "[bg" + (i + 1) + "]";
 		}
 		Obj("PetContainer", beggar).AddComponent<PetContainer>();
 		Obj("Dosa", beggar).AddComponent<Dosa>();
@@ -225,8 +226,12 @@ public static class MainPlayScene
 			alba.alba7CaBuy, alba.alba8CaBuy, alba.alba9CaBuy, alba.alba10CaBuy, alba.alba11CaBuy, alba.alba12CaBuy);
 		TreasureBuy treasure = Get<TreasureBuy>();
 		Hide(treasure.treasureOpen, treasure.icon_hide);
-		PetContainer pets = Get<PetContainer>();
-		Hide(pets.pet1, pets.pet2, pets.pet3, pets.pet4, pets.pet5, pets.pet6);
+		foreach (GameObject smallCard in Label(Get<Card>()))
+		{
+			smallCard.SetActive(false);
+		}
+		Label(Get<Otjang>());
+		Label(Get<PetContainer>());
 	}
 
 	static void RegisterPrefabs()
@@ -341,16 +346,27 @@ public static class MainPlayScene
 	static GameObject Story(MonoBehaviour story)
 	{
 		SceneFill.Fill(story.gameObject);
-		foreach (var f in story.GetType().GetFields())
+		foreach (GameObject page in Label(story))
 		{
-			GameObject page = f.GetValue(story) as GameObject;
-			if (page != null)
-			{
-				page.SetActive(false);
-				page.GetComponentInChildren<Text>(true).text = "[" + f.Name + "]";
-			}
+			page.SetActive(false);
 		}
 		return story.gameObject;
+	}
+
+	// art placeholders named on the screen: each GameObject field's Text shows "[fieldName]"
+	static System.Collections.Generic.List<GameObject> Label(MonoBehaviour owner)
+	{
+		var objs = new System.Collections.Generic.List<GameObject>();
+		foreach (var f in owner.GetType().GetFields())
+		{
+			GameObject obj = f.GetValue(owner) as GameObject;
+			if (obj != null)
+			{
+				obj.GetComponentInChildren<Text>(true).text = "[" + f.Name + "]";
+				objs.Add(obj);
+			}
+		}
+		return objs;
 	}
 
 	static void Cans(params Button[] cans)
