@@ -36,6 +36,7 @@ public static class Player
 				EngineHost.BackKey = true;
 				EngineHost.Frame();
 				EngineHost.BackKey = false;
+				EngineHost.Frame();
 				break;
 			case "quit":
 				EngineHost.Quit();
