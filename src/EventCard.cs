@@ -16,6 +16,8 @@ public class EventCard : MonoBehaviour
 
     public void StartEvent()
     {
+        if (PlayerPrefs.GetInt(BOSANG_V37, 0) == 1)
+            return;
         eventCard1.SetActive(true);
     }
 

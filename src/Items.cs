@@ -288,6 +288,8 @@ public class Items : MonoBehaviour {
 	}
 
 	public void Rate () {
+		rateClose.SetActive(true);
+		PlayerPrefs.SetInt("rating", 1);
 		Application.OpenURL("market://details?id=" + "com.meldebex.BeggarKing");
 	}
 

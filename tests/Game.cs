@@ -32,12 +32,22 @@ public class Game : IDisposable
 		Player.Start();
 	}
 
-	// the player closes the app and starts it again
-	public void Restart()
+	// the player closes the app and starts it again; whileClosed runs in between (e.g. to move a timer)
+	public void Restart(Action whileClosed = null)
 	{
 		Do("quit");
 		PlayerPrefs.Reload();
+		whileClosed?.Invoke();
 		Start();
+	}
+
+	// the same input line n times
+	public static string[] Repeat(int n, string line)
+	{
+		string[] lines = new string[n];
+		for (int i = 0; i < n; i++)
+			lines[i] = line;
+		return lines;
 	}
 
 	public void Do(params string[] lines)
