@@ -183,7 +183,7 @@ public class BetMsg : MonoBehaviour
 
 		string opened1, opened2;
 		{
-			float rateFailJP = 10.3f;	//저주 잭팟 (꽝x3)
+			float rateFailJP = 0.3f;	//저주 잭팟 (꽝x3)
 			if(Random.Range (0f, 1f) < rateFailJP)
 			{
 				opened1 = PrefebList.TgItem_Fail;

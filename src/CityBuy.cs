@@ -30,6 +30,14 @@ public class CityBuy : MonoBehaviour
 
 	void Start()
 	{
+		// 산 도시는 다시 시작해도 보인다
+		WallCity1.SetActive(save.countCity1 > 0);
+		WallCity2.SetActive(save.countCity2 > 0);
+		WallCity3.SetActive(save.countCity3 > 0);
+		WallCity4.SetActive(save.countCity4 > 0);
+		WallCity5.SetActive(save.countCity5 > 0);
+		WallCity6.SetActive(save.countCity6 > 0);
+		WallCity7.SetActive(save.countCity7 > 0);
 	}
 
 	private IEnumerator UpdateFunc() 

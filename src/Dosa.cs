@@ -80,7 +80,7 @@ public class Dosa : MonoBehaviour {
 	}
 
 	private void chkTimer1() {
-		if (reservedCooltime == true) {
+		if (reservedCooltime == true && dosaSprite.skillLeftTime <= 0f) {
 			reservedCooltime = false;
 		}
 

@@ -68,6 +68,20 @@ public class ItemBuy : MonoBehaviour {
 	public GameObject land7;
 
 	void Start () {
+		// 산 것은 다시 시작해도 보인다
+		Bought(save.counter1, jutaekBuy, jutaekOpen, assetJutaek, land1);
+		Bought(save.counter2, aptBuy, aptOpen, assetApt, land2);
+		Bought(save.counter3, sangaBuy, sangaOpen, assetSanga, land3);
+		Bought(save.counter4, building5Buy, building5Open, assetBuilding5, land4);
+		Bought(save.counter5, building10Buy, building10Open, assetBuilding10, land5);
+		Bought(save.counter6, building20Buy, building20Open, assetBuilding20, land6);
+		Bought(save.counter7, building50Buy, building50Open, assetBuilding50, land7);
+	}
+
+	public static void Bought(int count, GameObject buy, params GameObject[] shown) {
+		if (count == 0) return;
+		buy.SetActive(false);
+		foreach (GameObject obj in shown) obj.SetActive(true);
 	}
 
 	void OnEnable(){

@@ -72,7 +72,13 @@ public class MnaBuy : MonoBehaviour
 
     void Start()
     {
-
+        ItemBuy.Bought(save.counterM1, m1Buy, m1Open, assetm1, Mna1);
+        ItemBuy.Bought(save.counterM2, m2Buy, m2Open, assetm2, Mna2);
+        ItemBuy.Bought(save.counterM3, m3Buy, m3Open, assetm3, Mna3);
+        ItemBuy.Bought(save.counterM4, m4Buy, m4Open, assetm4, Mna4);
+        ItemBuy.Bought(save.counterM5, m5Buy, m5Open, assetm5, Mna5);
+        ItemBuy.Bought(save.counterM6, m6Buy, m6Open, assetm6, Mna6);
+        ItemBuy.Bought(save.counterM7, m7Buy, m7Open, assetm7, Mna7);
     }
     private void OnEnable()
     {

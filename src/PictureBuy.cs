@@ -46,6 +46,13 @@ public class PictureBuy : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		ItemBuy.Bought(save.counterp1, p1Buy, p1Open, assetP1, PP1);
+		ItemBuy.Bought(save.counterp2, p2Buy, p2Open, assetP2, PP2);
+		ItemBuy.Bought(save.counterp3, p3Buy, p3Open, assetP3, PP3);
+		ItemBuy.Bought(save.counterp4, p4Buy, p4Open, assetP4, PP4);
+		ItemBuy.Bought(save.counterp5, p5Buy, p5Open, assetP5, PP5);
+		ItemBuy.Bought(save.counterp6, p6Buy, p6Open, assetP6, PP6);
+		ItemBuy.Bought(save.counterp7, p7Buy, p7Open, assetP7, PP7);
 	}
 
 	void OnEnable()
