@@ -1,16 +1,10 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // Jobs 1-9: start, taps, income, CEO, albas, buildings, pictures, companies, cities
 public class EarnAndBuyTests
 {
-	static string[] Times(int n, string line)
-	{
-		return Enumerable.Repeat(line, n).ToArray();
-	}
-
 	[Fact]
 	public void Job01_StartRestoresMoneyIncomeManaAndLevels()
 	{
@@ -107,13 +101,13 @@ public class EarnAndBuyTests
 			Assert.NotNull(game.Shows("pictureLock"));
 
 			Game.Click.totalGold = 1000;
-			game.Do(Times(9, "ItemManager.PurchasedItem1"));
+			game.Do(Game.Repeat(9, "ItemManager.PurchasedItem1"));
 			Assert.Equal("패셔니스타 Lv10", game.Shows("nowInfo1"));
 			Assert.Null(game.Shows("pictureLock"));
 			Assert.NotNull(game.Shows("rockerLock"));
 			Assert.Null(game.Shows("gpcTxt"));
 
-			game.Do(Times(10, "ItemManager.PurchasedItem1"));
+			game.Do(Game.Repeat(10, "ItemManager.PurchasedItem1"));
 			Assert.Equal("현재 원/클릭 : 100원 -> 105원", game.Shows("gpcTxt"));
 			Assert.Equal(" + " + Config.ALBA_KAKSUNG_BUFF_1 + "%", game.Shows("buffTxt"));
 			game.Do("Alba20Msg.OnClickCloseBtn", "SetActive.CloseMenu", "wait 0.2");
