@@ -43,7 +43,6 @@ public class UM_GameServiceManager
 	public UM_ConnectionState ConnectionSate { get; private set; } = UM_ConnectionState.DISCONNECTED;
 
 	// Not in the game's calls: read back the last score submitted to a leaderboard (0 if none).
-	public IReadOnlyDictionary<string, long> Scores => scores;
 	public long GetScore(string leaderboardId) => scores.TryGetValue(leaderboardId, out long s) ? s : 0;
 
 	public void Connect()
