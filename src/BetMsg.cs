@@ -368,7 +368,7 @@ public class BetMsg : MonoBehaviour
 
 	string GetRandBonusItemName()
 	{
-		int rand = Random.Range(1, 7);
+		int rand = Random.Range(1, 8);
 
 		switch(rand)
 		{

@@ -208,13 +208,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity1;
 			save.countCity1++;
-		}
 
-		if(save.countCity1 == 1)
-		{
-			WallCity1.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_1);
-			card.citysmallcard1.SetActive(true);
+			if(save.countCity1 == 1)
+			{
+				WallCity1.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_1);
+				card.citysmallcard1.SetActive(true);
+			}
 		}
 
 		// Update the local variables
@@ -230,13 +230,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity2;
 			save.countCity2++;
-		}
 
-		if(save.countCity2 == 1)
-		{
-			WallCity2.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_2);
-			card.citysmallcard2.SetActive(true);
+			if(save.countCity2 == 1)
+			{
+				WallCity2.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_2);
+				card.citysmallcard2.SetActive(true);
+			}
 		}
 
 
@@ -254,13 +254,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity3;
 			save.countCity3++;
-		}
 
-		if(save.countCity3 == 1)
-		{
-			WallCity3.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_3);
-			card.citysmallcard3.SetActive(true);
+			if(save.countCity3 == 1)
+			{
+				WallCity3.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_3);
+				card.citysmallcard3.SetActive(true);
+			}
 		}
 
 		// Update the local variables
@@ -276,13 +276,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity4;
 			save.countCity4++;
-		}
 
-		if(save.countCity4 == 1)
-		{
-			WallCity4.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_4);
-			card.citysmallcard4.SetActive(true);
+			if(save.countCity4 == 1)
+			{
+				WallCity4.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_4);
+				card.citysmallcard4.SetActive(true);
+			}
 		}
 
 
@@ -299,13 +299,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity5;
 			save.countCity5++;
-		}
   
-		if(save.countCity5 == 1)
-		{
-			WallCity5.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_5);
-			card.citysmallcard5.SetActive(true);
+			if(save.countCity5 == 1)
+			{
+				WallCity5.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_5);
+				card.citysmallcard5.SetActive(true);
+			}
 		}
 
 		// Update the local variables
@@ -321,13 +321,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity6;
 			save.countCity6++;
-		}
 
-		if(save.countCity6 == 1)
-		{
-			WallCity6.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_6);
-			card.citysmallcard6.SetActive(true);
+			if(save.countCity6 == 1)
+			{
+				WallCity6.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_6);
+				card.citysmallcard6.SetActive(true);
+			}
 		}
 
 		// Update the local variables
@@ -343,13 +343,13 @@ public class CityBuy : MonoBehaviour
 		{
 			click.totalGold -= save.costCity7;
 			save.countCity7++;
-		}
 
-		if(save.countCity7 == 1)
-		{
-			WallCity7.SetActive(true);
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_7);
-			card.citysmallcard7.SetActive(true);
+			if(save.countCity7 == 1)
+			{
+				WallCity7.SetActive(true);
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.CITY_7);
+				card.citysmallcard7.SetActive(true);
+			}
 		}
 
 		// Update the local variables

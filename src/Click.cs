@@ -129,7 +129,7 @@ public class Click : MonoBehaviour
 
 	public void Clicked()
 	{
-		totalGold += (goldperClick + GetTotalGPC()) ;
+		totalGold += GetTotalGPC();
 		soundMgr.SoundPlay(SoundList.BEGGAR_COIN);
 		UpdateScreen(); 
 		StartCoroutine(FadeOutCR());

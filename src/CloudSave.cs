@@ -46,6 +46,12 @@ public class CloudSave : MonoBehaviour {
 		SA_Singleton<GooglePlaySavedGamesManager>.Instance.LoadSpanshotByName(SAVE_NAME);
 	}
 
+	void OnDestroy() {
+		GooglePlaySavedGamesManager.ActionGameSaveLoaded -= OnInit_android;
+		GooglePlaySavedGamesManager.ActionGameSaveLoaded -= LoadFromCloud_cb;
+		GooglePlaySavedGamesManager.ActionGameSaveResult -= ActionGameSaveResult;
+	}
+
 	void UpdateScreen() {
 		// init texts
 		if(cloudSaveTime != string.Empty)
@@ -70,11 +76,11 @@ public class CloudSave : MonoBehaviour {
 
 	public void OnClickConfirmLoad() {
 		Debug.Log ("Start Loading...");
-		Load_android ();
 
 		loadingBtn.enabled = false;
 		loadingBtnMsg = loadingBtn.GetComponentInChildren<Text>().text;
 		loadingBtn.GetComponentInChildren<Text>().text = "Loading...";
+		Load_android ();
 	}
 
 	public void OnClickSave() {
@@ -243,6 +249,9 @@ public class CloudSave : MonoBehaviour {
 		} else {
 			Debug.Log("Games Load Failed");
 		}
+
+		loadingBtn.enabled = true;
+		loadingBtn.GetComponentInChildren<Text>().text = loadingBtnMsg;
 	}
 
 	/******************************************************
@@ -284,6 +293,8 @@ public class CloudSave : MonoBehaviour {
 		if (result.IsSucceeded) {
 			Debug.Log ("Games Saved: " + result.Snapshot.meta.Title);
 			cloudSaveTime = GetTimeStr (result.Snapshot.meta.LastModifiedTimestamp);
+			loadButtonFromCloud.enabled = true;
+			loadButtonFromCloud.GetComponentInChildren <Image> ().color = btnColor;
 		} else {
 			Debug.Log ("Games Save Failed");
 		}

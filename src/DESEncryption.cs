@@ -20,10 +20,10 @@ public class DESEncryption : IEncryption
       throw new ArgumentNullException("password");
     }
             
-    DESCryptoServiceProvider desProvider = new DESCryptoServiceProvider();
+    using DESCryptoServiceProvider desProvider = new DESCryptoServiceProvider();
     desProvider.GenerateIV();
 
-    var rfc = new Rfc2898DeriveBytes(password, desProvider.IV, Iterations);
+    using var rfc = new Rfc2898DeriveBytes(password, desProvider.IV, Iterations);
     byte[] keyBytes = rfc.GetBytes(8);
 
     using (var output = new MemoryStream())
@@ -56,12 +56,12 @@ public class DESEncryption : IEncryption
 
           using (var input = new MemoryStream(toData))           
           {
-              DESCryptoServiceProvider desProvider = new DESCryptoServiceProvider();
+              using DESCryptoServiceProvider desProvider = new DESCryptoServiceProvider();
 
               byte[] iv = new byte[8];
               input.Read (iv, 0, iv.Length);
 
-              var rfc = new Rfc2898DeriveBytes(password, iv, Iterations);
+              using var rfc = new Rfc2898DeriveBytes(password, iv, Iterations);
               byte[] keyBytes = rfc.GetBytes(8);
 
               using (CryptoStream crStream = new CryptoStream(input, desProvider.CreateDecryptor(keyBytes, iv), CryptoStreamMode.Read))

@@ -195,11 +195,11 @@ public class ItemBuy : MonoBehaviour {
 			assetJutaek.SetActive(true);
 			land1.SetActive(true);
 			tAsset.land1Close.SetActive(false);
-		}
 
-		if(save.counter1 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_1);
-			card.landsmallcard1.SetActive(true);
+			if(save.counter1 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_1);
+				card.landsmallcard1.SetActive(true);
+			}
 		}
 		if(save.counter1 == 0){
 			card.landsmallcard1.SetActive(false);
@@ -214,11 +214,11 @@ public class ItemBuy : MonoBehaviour {
 			assetApt.SetActive(true);
 			land2.SetActive(true);
 			tAsset.land2Close.SetActive(false);
-		}
 
-		if(save.counter2 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_2);
-			card.landsmallcard2.SetActive(true);
+			if(save.counter2 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_2);
+				card.landsmallcard2.SetActive(true);
+			}
 		}
 		if(save.counter2 == 0){
 			card.landsmallcard2.SetActive(false);
@@ -233,11 +233,11 @@ public class ItemBuy : MonoBehaviour {
 			assetSanga.SetActive(true);
 			land3.SetActive(true);
 			tAsset.land3Close.SetActive(false);
-		}
 
-		if(save.counter3 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_3);
-			card.landsmallcard3.SetActive(true);
+			if(save.counter3 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_3);
+				card.landsmallcard3.SetActive(true);
+			}
 		}
 		if(save.counter3 == 0){
 			card.landsmallcard3.SetActive(false);
@@ -252,11 +252,11 @@ public class ItemBuy : MonoBehaviour {
 			assetBuilding5.SetActive(true);
 			land4.SetActive(true);
 			tAsset.land4Close.SetActive(false);
-		}
 
-		if(save.counter4 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_4);
-			card.landsmallcard4.SetActive(true);
+			if(save.counter4 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_4);
+				card.landsmallcard4.SetActive(true);
+			}
 		}
 		if(save.counter4 == 0){
 			card.landsmallcard4.SetActive(false);
@@ -271,11 +271,11 @@ public class ItemBuy : MonoBehaviour {
 			assetBuilding10.SetActive(true);
 			land5.SetActive(true);
 			tAsset.land5Close.SetActive(false);
-		}
 
-		if(save.counter5 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_5);
-			card.landsmallcard5.SetActive(true);
+			if(save.counter5 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_5);
+				card.landsmallcard5.SetActive(true);
+			}
 		}
 		if(save.counter5 == 0){
 			card.landsmallcard5.SetActive(false);
@@ -290,11 +290,11 @@ public class ItemBuy : MonoBehaviour {
 			assetBuilding20.SetActive(true);
 			land6.SetActive(true);
 			tAsset.land6Close.SetActive(false);
-		}
 
-		if(save.counter6 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_6);
-			card.landsmallcard6.SetActive(true);
+			if(save.counter6 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_6);
+				card.landsmallcard6.SetActive(true);
+			}
 		}
 		if(save.counter6 == 0){
 			card.landsmallcard6.SetActive(false);
@@ -309,11 +309,11 @@ public class ItemBuy : MonoBehaviour {
 			assetBuilding50.SetActive(true);
 			land7.SetActive(true);
 			tAsset.land7Close.SetActive(false);
-		}
 
-		if(save.counter7 == 1){
-			GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_7);
-			card.landsmallcard7.SetActive(true);
+			if(save.counter7 == 1){
+				GameManager.Instance.ObjMgr.ShowCardMessage(CardList.BUILDING_7);
+				card.landsmallcard7.SetActive(true);
+			}
 		}
 		if(save.counter7 == 0){
 			card.landsmallcard7.SetActive(false);

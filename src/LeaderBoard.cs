@@ -23,6 +23,12 @@ public class LeaderBoard : MonoBehaviour {
 			OnPlayerConnected();
 		}
 	}
+
+	void OnDestroy() {
+		UM_GameServiceManager.OnPlayerConnected -= OnPlayerConnected;
+		UM_GameServiceManager.OnPlayerDisconnected -= OnPlayerDisconnected;
+		UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
+	}
 	
 	public void OnButtonClick() {
 		Debug.Log ("Show LeaderBoards");
@@ -53,6 +59,7 @@ public class LeaderBoard : MonoBehaviour {
 	}
 
 	public void SendBoardScore () {
+		UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
 		UM_GameServiceManager.ActionScoreSubmitted += HandleActionScoreSubmitted;
 
 		long month = 0;

@@ -194,11 +194,11 @@ public class MnaBuy : MonoBehaviour
             assetm1.SetActive(true);
             Mna1.SetActive(true);
             tAsset.mna1Close.SetActive(false);
-        }
-        if (save.counterM1 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_1);
-            card.mnaSmallCard1.SetActive(true);
+            if (save.counterM1 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_1);
+                card.mnaSmallCard1.SetActive(true);
+            }
         }
     }
 
@@ -213,11 +213,11 @@ public class MnaBuy : MonoBehaviour
             assetm2.SetActive(true);
             Mna2.SetActive(true);
             tAsset.mna2Close.SetActive(false);
-        }
-        if (save.counterM2 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_2);
-            card.mnaSmallCard2.SetActive(true);
+            if (save.counterM2 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_2);
+                card.mnaSmallCard2.SetActive(true);
+            }
         }
     }
 
@@ -232,12 +232,12 @@ public class MnaBuy : MonoBehaviour
             assetm3.SetActive(true);
             Mna3.SetActive(true);
             tAsset.mna3Close.SetActive(false);
-        }
 
-        if (save.counterM3 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_3);
-            card.mnaSmallCard3.SetActive(true);
+            if (save.counterM3 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_3);
+                card.mnaSmallCard3.SetActive(true);
+            }
         }
     }
 
@@ -252,11 +252,11 @@ public class MnaBuy : MonoBehaviour
             assetm4.SetActive(true);
             Mna4.SetActive(true);
             tAsset.mna4Close.SetActive(false);
-        }
-        if (save.counterM4 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_4);
-            card.mnaSmallCard4.SetActive(true);
+            if (save.counterM4 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_4);
+                card.mnaSmallCard4.SetActive(true);
+            }
         }
     }
 
@@ -271,11 +271,11 @@ public class MnaBuy : MonoBehaviour
             assetm5.SetActive(true);
             Mna5.SetActive(true);
             tAsset.mna5Close.SetActive(false);
-        }
-        if (save.counterM5 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_5);
-            card.mnaSmallCard5.SetActive(true);
+            if (save.counterM5 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_5);
+                card.mnaSmallCard5.SetActive(true);
+            }
         }
     }
 
@@ -290,11 +290,11 @@ public class MnaBuy : MonoBehaviour
             assetm6.SetActive(true);
             Mna6.SetActive(true);
             tAsset.mna6Close.SetActive(false);
-        }
-        if (save.counterM6 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_6);
-            card.mnaSmallCard6.SetActive(true);
+            if (save.counterM6 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_6);
+                card.mnaSmallCard6.SetActive(true);
+            }
         }
     }
 
@@ -309,11 +309,11 @@ public class MnaBuy : MonoBehaviour
             assetm7.SetActive(true);
             Mna7.SetActive(true);
             tAsset.mna7Close.SetActive(false);
-        }
-        if (save.counterM7 == 1)
-        {
-            GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_7);
-            card.mnaSmallCard7.SetActive(true);
+            if (save.counterM7 == 1)
+            {
+                GameManager.Instance.ObjMgr.ShowCardMessage(CardList.MNA_7);
+                card.mnaSmallCard7.SetActive(true);
+            }
         }
     }
 }

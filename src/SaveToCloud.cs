@@ -323,10 +323,15 @@ public class SaveToCloud : MonoBehaviour {
 
 	public void Load(string strData)
 	{
+		if (strData == string.Empty)
+			return;
+
 		GameManager.Instance.save.pause = true;
 		SetLoadedData (strData);
 
-		PlayerPrefs.SetInt ("saveSyncSlot", int.Parse (GetDataStr ("saveSyncSlot")));
+		int saveSyncSlot;
+		int.TryParse (GetDataStr ("saveSyncSlot"), out saveSyncSlot);
+		PlayerPrefs.SetInt ("saveSyncSlot", saveSyncSlot);
 		LoadFloat("gold");
 		LoadFloat("goldperClick");
 		LoadInt("ceocount");

@@ -64,7 +64,7 @@ public static class SecurePlayerPrefs
 
   private static string GenerateMD5(string text)
   {
-    MD5 md5Hash = MD5.Create();
+    using MD5 md5Hash = MD5.Create();
 
     byte[] data = System.Text.Encoding.UTF8.GetBytes(text);
 

@@ -30,15 +30,15 @@ public class EarnAndBuyTests
 	}
 
 	[Fact]
-	public void Job02_TapPaysClickPowerPlusBuffedGpcWithSoundAndScore()
+	public void Job02_TapPaysTheBuffedGpcShownWithSoundAndScore()
 	{
 		using (Game game = new Game())
 		{
 			Game.Click.goldperClick = 100;
 			Game.Save.count20alba1 = 1; // artifact 1: +100 %
 			game.Do("Click.Clicked");
-			Assert.Equal(300f, Game.Click.totalGold);
-			Assert.Equal("300원", game.Shows("goldDisplay"));
+			Assert.Equal(200f, Game.Click.totalGold);
+			Assert.Equal("200원", game.Shows("goldDisplay"));
 			Assert.Equal("200원/클릭", game.Shows("gpc"));
 			Assert.Equal("+200", game.Shows("gpcScore"));
 			AudioSource sound = Game.Get<AudioSource>();

@@ -36,9 +36,9 @@ public class SaveAndServiceTests
 			game.Do(Game.Repeat(2, "Click.Clicked"));
 			game.Do("SaveToSlot[0].OnClickLoad", "wait 0.3");
 			Assert.Null(Game.Get<Option>());
-			Assert.Equal("6원", game.Shows("goldDisplay"));
+			Assert.Equal("3원", game.Shows("goldDisplay"));
 			game.Do("ObjectManager.ShowMessage SaveOption", "SaveToSlot[1].OnClickLoad", "wait 0.3");
-			Assert.Equal("10원", game.Shows("goldDisplay"));
+			Assert.Equal("5원", game.Shows("goldDisplay"));
 		}
 	}
 
@@ -56,7 +56,7 @@ public class SaveAndServiceTests
 			Assert.Matches(@"^\d\d/\d\d/\d{4} \d{1,2}:\d\d:\d\d$", game.Shows("lastSaveTxt"));
 			game.Do(Game.Repeat(2, "Click.Clicked"));
 			game.Do("CloudSave.OnClickLoad", "CloudSave.OnClickConfirmLoad", "wait 0.3");
-			Assert.Equal("6원", game.Shows("goldDisplay"));
+			Assert.Equal("3원", game.Shows("goldDisplay"));
 		}
 	}
 
@@ -66,7 +66,7 @@ public class SaveAndServiceTests
 	{
 		using (Game game = new Game())
 		{
-			game.Do(Game.Repeat(60, "Click.Clicked"));
+			game.Do(Game.Repeat(120, "Click.Clicked"));
 			game.Do("SetActive.AlbaSet", "ItemManager.PurchasedItem1", "LeaderBoard.OnButtonClick");
 			UM_GameServiceManager services = SA_Singleton<UM_GameServiceManager>.Instance;
 			long[] scores = new long[6];
@@ -101,7 +101,7 @@ public class SaveAndServiceTests
 	{
 		using (Game game = new Game())
 		{
-			game.Do(Game.Repeat(60, "Click.Clicked"));
+			game.Do(Game.Repeat(120, "Click.Clicked"));
 			game.Do("SetActive.BeggarSet", "UpgradManager.PurchasedUpgrad", "SetActive.BeggarClose", "wait 0.3");
 			Assert.Equal(1, Game.Save.ceocount);
 			game.Do("DelCeo.CeoDel", "wait 0.3");

@@ -112,15 +112,15 @@ public class SaveRuleTests
 		using (Game game = new Game())
 		{
 			game.Do("Click.Clicked");
-			Assert.Equal(2f, PlayerPrefs.GetFloat("gold"));
+			Assert.Equal(1f, PlayerPrefs.GetFloat("gold"));
 			Game.Save.pause = true;
 			Game.Click.totalGold = 1000;
 			game.Do("SetActive.AlbaSet", "ItemManager.PurchasedItem1", "wait 0.1");
-			Assert.Equal(2f, PlayerPrefs.GetFloat("gold"));
+			Assert.Equal(1f, PlayerPrefs.GetFloat("gold"));
 			Assert.Equal(0, PlayerPrefs.GetInt("count1"));
 			game.Restart();
 			Assert.Equal(0, Game.Save.count1);
-			Assert.Equal(2f, Game.Click.totalGold);
+			Assert.Equal(1f, Game.Click.totalGold);
 		}
 	}
 }

@@ -8,7 +8,7 @@ public class StartTests
 		using (Game game = new Game())
 		{
 			game.Do("Click.Clicked", "wait 1.1");
-			Assert.Equal("2원", game.Shows("goldDisplay"));
+			Assert.Equal("1원", game.Shows("goldDisplay"));
 			Assert.Equal("1원/클릭", game.Shows("gpc"));
 			Assert.Equal("+0원/초", game.Shows("gpsDisplay"));
 			Assert.Equal("5개", game.Shows("mana"));
