@@ -40,7 +40,7 @@ public class DebugOption : MonoBehaviour {
 
 	public void OnClickDosaCooltimeReset() {
 		if (GameManager.Instance.DebugMode.IS_DEBUG_MODE == true) {
-			TimerManager.Instance.SetTimer("timerCool1", 0);
+			TimerManager.Instance.SetTimer(TimerCode.CoolTime_1, 0);
 		}
 	}
 

@@ -32,11 +32,11 @@ public class Dosa : MonoBehaviour {
 
 		int totalTime = (int)GameManager.Instance.save.tickValueDosa2 + (int)GameManager.Instance.save.tickValueDosa3;
 		Debug.Log ("totalTime : " + (int)GameManager.Instance.save.tickValueDosa2 + "   " + (int)GameManager.Instance.save.tickValueDosa3);
-		TimerManager.Instance.SetTimer ("timerCool1", totalTime);
+		TimerManager.Instance.SetTimer (TimerCode.CoolTime_1, totalTime);
 	}
 
 	public void StartCoolTimer1() {
-		TimerManager.Instance.SetTimer ("timerCool1", (int) GameManager.Instance.save.tickValueDosa3);
+		TimerManager.Instance.SetTimer (TimerCode.CoolTime_1, (int) GameManager.Instance.save.tickValueDosa3);
 		chkTimer1 ();
 	}
 		
@@ -57,7 +57,7 @@ public class Dosa : MonoBehaviour {
 	}
 
 	public bool IsCoolTimeSkill() {
-		System.TimeSpan t = TimerManager.Instance.GetTimeSpan("timerCool1");
+		System.TimeSpan t = TimerManager.Instance.GetTimeSpan(TimerCode.CoolTime_1);
 		return (reservedCooltime == false && t.TotalSeconds > 0);
 	}
 
@@ -65,13 +65,13 @@ public class Dosa : MonoBehaviour {
 		if (dosaSprite.IsOnSkill() == true) {
 			return dosaSprite.GetSkillTimeRate();
 		} else {
-			System.TimeSpan t = TimerManager.Instance.GetTimeSpan("timerCool1");
+			System.TimeSpan t = TimerManager.Instance.GetTimeSpan(TimerCode.CoolTime_1);
 			return 1f - (float) t.TotalSeconds / GameManager.Instance.save.tickValueDosa3;		
 		}
 	}
 
 	public string GetCoolTimeStr() {
-		System.TimeSpan t = TimerManager.Instance.GetTimeSpan("timerCool1");
+		System.TimeSpan t = TimerManager.Instance.GetTimeSpan(TimerCode.CoolTime_1);
 		if (t.TotalSeconds > 0) {
 			return string.Format ("{0:D2}:{1:D2}", t.Minutes, t.Seconds);
 		} else {
@@ -87,7 +87,7 @@ public class Dosa : MonoBehaviour {
 		var btn = skill1Btn;
 		var btnLabel = "각설이 타령";
 
-		System.TimeSpan t = TimerManager.Instance.GetTimeSpan("timerCool1");
+		System.TimeSpan t = TimerManager.Instance.GetTimeSpan(TimerCode.CoolTime_1);
 		if (btn == null || btn.GetComponentInChildren<Text>() == null) {
 			return;
 		}

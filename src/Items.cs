@@ -81,13 +81,13 @@ public class Items : MonoBehaviour {
 	void chkAdTimer (string timerCode) {
 		Button buttonScript = adTimerBtn1;
 		string name = "동영상 보고 마나 1개 얻기 채널 1";
-		if (timerCode == "adTimer2") {
+		if (timerCode == TimerCode.AD_2) {
 			buttonScript = adTimerBtn2;
 			name = "채널 2";
-		} else if (timerCode == "adTimer3") {
+		} else if (timerCode == TimerCode.AD_3) {
 			buttonScript = adTimerBtn3;
 			name = "채널 3";
-		} else if (timerCode == "adTimer4") {
+		} else if (timerCode == TimerCode.AD_4) {
 			buttonScript = adTimerBtn4;
 			name = "채널 4";
 		}
@@ -358,10 +358,10 @@ public class Items : MonoBehaviour {
 
 	IEnumerator UpdateFunc () {
 		while (true) {
-			chkAdTimer("adTimer");
-			chkAdTimer("adTimer2");
-			chkAdTimer("adTimer3");
-			chkAdTimer("adTimer4");
+			chkAdTimer(TimerCode.AD_1);
+			chkAdTimer(TimerCode.AD_2);
+			chkAdTimer(TimerCode.AD_3);
+			chkAdTimer(TimerCode.AD_4);
 			yield return new WaitForSeconds (1f);
 		}
 	}
@@ -372,21 +372,21 @@ public class Items : MonoBehaviour {
 
 	void OnV4VCResult(){
 		GetAdReward();
-		StartAdCoolTimer("adTimer2");
+		StartAdCoolTimer(TimerCode.AD_2);
 	}
 
 	void OnFinishedUnityAds () {
 		GetAdReward();
-		StartAdCoolTimer("adTimer");
+		StartAdCoolTimer(TimerCode.AD_1);
 	}
 
 	void onVungleAdEndedEvent() {
 		GetAdReward();
-		StartAdCoolTimer("adTimer3");
+		StartAdCoolTimer(TimerCode.AD_3);
 	}
 
 	void onTapjoyAdEndedEvent () {
 		GetAdReward();
-		StartAdCoolTimer("adTimer4");
+		StartAdCoolTimer(TimerCode.AD_4);
 	}
 }

@@ -34,7 +34,7 @@ public class MenuController : MonoBehaviour {
 	}
 
 	void OnApplicationQuit () {
-		TimerManager.Instance.SetTimer("lastConnectTime", 0);
+		TimerManager.Instance.SetTimer(NonConnectReward.LAST_CONNECT_TIME, 0);
 		GameManager.Instance.save.SaveData();
 	}
 }

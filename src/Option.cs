@@ -68,7 +68,7 @@ public class Option : MonoBehaviour
     // 현재 데이터 메모리 저장
     public void SaveDateToMem()
     {
-        int saveSlotIdx = PlayerPrefs.GetInt("saveSyncSlot", 0);
+        int saveSlotIdx = PlayerPrefs.GetInt(SaveToSlot.SAVE_SYNC_SLOT, 0);
 
         if (saveSlotIdx == 0)
         {

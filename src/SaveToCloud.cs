@@ -48,7 +48,7 @@ public class SaveToCloud : MonoBehaviour {
 	public string GetSaveData()
 	{
 		saveData = string.Empty;
-		saveData += "saveSyncSlot" + DIV_INNER + PlayerPrefs.GetInt ("saveSyncSlot") + DIV_OUTTER;
+		saveData += SaveToSlot.SAVE_SYNC_SLOT + DIV_INNER + PlayerPrefs.GetInt (SaveToSlot.SAVE_SYNC_SLOT) + DIV_OUTTER;
 		SaveFloat("gold");
 		SaveFloat("goldperClick");
 		SaveInt("ceocount");
@@ -330,8 +330,8 @@ public class SaveToCloud : MonoBehaviour {
 		SetLoadedData (strData);
 
 		int saveSyncSlot;
-		int.TryParse (GetDataStr ("saveSyncSlot"), out saveSyncSlot);
-		PlayerPrefs.SetInt ("saveSyncSlot", saveSyncSlot);
+		int.TryParse (GetDataStr (SaveToSlot.SAVE_SYNC_SLOT), out saveSyncSlot);
+		PlayerPrefs.SetInt (SaveToSlot.SAVE_SYNC_SLOT, saveSyncSlot);
 		LoadFloat("gold");
 		LoadFloat("goldperClick");
 		LoadInt("ceocount");
