@@ -86,7 +86,7 @@ public class DebugOption : MonoBehaviour {
 	}
 
 	public void OnClickAllCoupon() {
-		for (int i = 0; i < 33; i++) {
+		for (int i = 0; i < Config.RARE_ITEM_TOTAL_COUPON; i++) {
 			GameManager.Instance.save.itemData_LvUpCoupon[i] = 100;
 		}
 		GameManager.Instance.save.SaveItemData ();

@@ -244,7 +244,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost1;
 			save.AlbaLvUp1();
-			if(save.count1 == 20)	alba20Msg.Show(); // 각성
+			if(save.count1 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba1CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -255,7 +255,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost2;
 			save.AlbaLvUp2();
-			if(save.count2 == 20)	alba20Msg.Show(); // 각성
+			if(save.count2 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba2CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -266,7 +266,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost3;
 			save.AlbaLvUp3();
-			if(save.count3 == 20)	alba20Msg.Show(); // 각성
+			if(save.count3 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba3CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -277,7 +277,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost4;
 			save.AlbaLvUp4();
-			if(save.count4 == 20)	alba20Msg.Show(); // 각성
+			if(save.count4 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba4CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -288,7 +288,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost5;
 			save.AlbaLvUp5();
-			if(save.count5 == 20)	alba20Msg.Show(); // 각성
+			if(save.count5 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba5CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -299,7 +299,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost6;
 			save.AlbaLvUp6();
-			if(save.count6 == 20)	alba20Msg.Show(); // 각성
+			if(save.count6 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba6CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -310,7 +310,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost7;
 			save.AlbaLvUp7();
-			if(save.count7 == 20)	alba20Msg.Show(); // 각성
+			if(save.count7 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba7CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -321,7 +321,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost8;
 			save.AlbaLvUp8();
-			if(save.count8 == 20)	alba20Msg.Show(); // 각성
+			if(save.count8 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba8CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -332,7 +332,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost9;
 			save.AlbaLvUp9();
-			if(save.count9 == 20)	alba20Msg.Show(); // 각성
+			if(save.count9 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba9CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -343,7 +343,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost10;
 			save.AlbaLvUp10();
-			if(save.count10 == 20)	alba20Msg.Show(); // 각성
+			if(save.count10 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba10CaBuy.SetActive(true);
 		}
 		UpdateScreen();
@@ -354,7 +354,7 @@ public class ItemManager : MonoBehaviour {
 		{
 			click.totalGold -= save.cost11;
 			save.AlbaLvUp11();
-			if(save.count11 == 20)	alba20Msg.Show(); // 각성
+			if(save.count11 == Save.KAKSUNG_LEVEL)	alba20Msg.Show(); // 각성
 			alba11CaBuy.SetActive(true);
 		}
 		save.SetAlbaCost();

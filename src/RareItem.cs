@@ -49,12 +49,12 @@ public class RareItem {
 
 		if(rand < 0.5)
 		{
-			int randDressIdx = Random.Range(0, 5);
+			int randDressIdx = Random.Range(0, Config.RARE_ITEM_TOTAL_DRESS);
 			itemIdx = BonusItem_Rare.DRESS_1 + randDressIdx;
 		}
 		else
 		{
-			int randRoomIdx = Random.Range(0, 11);
+			int randRoomIdx = Random.Range(0, Config.RARE_ITEM_TOTAL_ROOM);
 			itemIdx = BonusItem_Rare.ROOM_1 + randRoomIdx;
 		}
 
@@ -65,7 +65,7 @@ public class RareItem {
 	{
 		int itemIdx;
 		
-		int randPetIdx = Random.Range(0, 6);
+		int randPetIdx = Random.Range(0, Config.RARE_ITEM_TOTAL_PET);
 		itemIdx = BonusItem_Rare.PET_1 + randPetIdx;
 
 		return itemIdx;

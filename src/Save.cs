@@ -17,7 +17,7 @@ public class Save : MonoBehaviour
 	static float[] PICTURE_COST = { 1e+5f, 5e+5f, 2e+6f, 1e+7f, 1e+9f, 1e+10f, 1e+11f };
 	static float[] MNA_COST = { 1e+11f, 5e+11f, 1e+12f, 5e+12f, 1e+13f, 5e+13f, 1e+14f };
 
-	static int KAKSUNG_LEVEL = 20;
+	public static int KAKSUNG_LEVEL = 20;
 
 	[HideInInspector] public bool pause; // 켜져 있으면 아무것도 저장하지 않는다 (슬롯 불러오기, 모두 지우기)
 
