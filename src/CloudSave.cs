@@ -147,7 +147,7 @@ public class CloudSave : MonoBehaviour {
 	void Save_iOS() {
 		ISN_GameSaves.ActionGameSaved += HandleActionGameSaved;	
 
-		string dataFromManager = base.gameObject.GetComponent<SaveToCloud>().GetSaveData();
+		string dataFromManager = gameObject.GetComponent<SaveToCloud>().GetSaveData();
 		byte[] data = System.Text.Encoding.UTF8.GetBytes(dataFromManager);
 
 		ISN_Singleton<ISN_GameSaves>.Instance.SaveGame (data, "savedgame1");
@@ -188,7 +188,7 @@ public class CloudSave : MonoBehaviour {
 		if (res.IsSucceeded) {
 			string result = System.Text.Encoding.UTF8.GetString(res.SavedGame.Data);
 			Debug.Log ("Data loaded. data = " + result);
-			base.gameObject.GetComponent<SaveToCloud>().Load(result);
+			gameObject.GetComponent<SaveToCloud>().Load(result);
 		} else {
 			Debug.Log("Failed: " + res.Error.Description);
 		}
@@ -245,7 +245,7 @@ public class CloudSave : MonoBehaviour {
 			Debug.Log ("byte: " + result.Snapshot.stringData);
 
 			loadedDataAll = result.Snapshot.stringData;
-			base.gameObject.GetComponent<SaveToCloud>().Load (loadedDataAll);
+			gameObject.GetComponent<SaveToCloud>().Load (loadedDataAll);
 		} else {
 			Debug.Log("Games Load Failed");
 		}
@@ -276,7 +276,7 @@ public class CloudSave : MonoBehaviour {
 		string currentSaveName = SAVE_NAME;
 		string description = DateTime.Now.ToString("MM/dd/yyyy H:mm:ss");
 
-		String saveData = base.gameObject.GetComponent<SaveToCloud>().GetSaveData();
+		String saveData = gameObject.GetComponent<SaveToCloud>().GetSaveData();
 
 		GooglePlaySavedGamesManager.ActionGameSaveResult += ActionGameSaveResult;	
 
@@ -305,9 +305,9 @@ public class CloudSave : MonoBehaviour {
 		UpdateScreen();
 	}
 
-	string GetTimeStr(double str) {
+	string GetTimeStr(double timestamp) {
 		DateTime time = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-		time = time.AddMilliseconds(str);
+		time = time.AddMilliseconds(timestamp);
 		return time.ToString("MM/dd/yyyy H:mm:ss");
 	}
 }

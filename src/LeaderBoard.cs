@@ -62,39 +62,39 @@ public class LeaderBoard : MonoBehaviour {
 		UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
 		UM_GameServiceManager.ActionScoreSubmitted += HandleActionScoreSubmitted;
 
-		long month = 0;
+		long score = 0;
 
-		float dungeonScore = GameManager.Instance.click.totalGold;
+		float gold = GameManager.Instance.click.totalGold;
 		int i = 1;
 
 		while (true) {
-			float newScore = (dungeonScore) / 10;
+			float newScore = gold / 10;
 
 			// 몫을 구할 때 소수점 이하의 수는 버림으로 처리
 			if (Mathf.Floor(newScore) == 0) {
 				break;
 			} else {
 				i = i + 1;
-				dungeonScore = newScore;
+				gold = newScore;
 			}
 		}
 
-		month = i;
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard1, month);
+		score = i;
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard1, score);
 
-		month = GameManager.Instance.save.ceocount;
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard2, month);
+		score = GameManager.Instance.save.ceocount;
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard2, score);
 
-		month = GameManager.Instance.click.cash;
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard3, month);
+		score = GameManager.Instance.click.cash;
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard3, score);
 
-		month = GameManager.Instance.click.cash_super;
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard4, month);
+		score = GameManager.Instance.click.cash_super;
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard4, score);
 
-		month = GameManager.Instance.save.GetAlbaLvSum();
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard5, month);
+		score = GameManager.Instance.save.GetAlbaLvSum();
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard5, score);
 
-		month = GameManager.Instance.save.GetCityLvSum();
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard6, month);
+		score = GameManager.Instance.save.GetCityLvSum();
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore(leaderboard6, score);
 	}
 }
