@@ -186,7 +186,7 @@ public class FavoriteMenu : MonoBehaviour
         btn_up.gameObject.SetActive(false);
         btn_down.gameObject.SetActive(true);
         container_skillBar.SetActive(true);
-        container_menu.GetComponent<RectTransform>().localPosition = new Vector3(0f, 00f, 0f);
+        container_menu.GetComponent<RectTransform>().localPosition = new Vector3(0f, 0f, 0f);
 
         save.SetSkillBarStateUp();
     }

@@ -21,7 +21,6 @@ public class RareItemImage : MonoBehaviour {
 		if(hasItem)
 		{
 			hiddenImg.SetActive(false);
-			gameObject.GetComponent<Button>().enabled = true;
 			btn.enabled = true;
 		}
 		else
